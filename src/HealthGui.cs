@@ -11,14 +11,14 @@ public class HealthGui : MonoBehaviour
 
 
     CharacterHealth characterHealth;
-    float realx;
+    float startWidth;
     float health, max;
 
     CharacterMotor characterMotor;
 
     void Start()
     {
-        realx = Slider.sizeDelta.x;   
+        startWidth = Slider.sizeDelta.x;   
     }
 
     public void Set()
@@ -26,7 +26,7 @@ public class HealthGui : MonoBehaviour
         var rect = Slider.sizeDelta;
         // Width is health over half of max times the starting width; max 200 and health 50 give
         // half width.
-        rect.x = health / (max / 2) * realx;
+        rect.x = health / (max / 2) * startWidth;
         Slider.sizeDelta = rect;
 
         text.isProcess = true;
